@@ -145,8 +145,7 @@ namespace com.torvinex.wolf.config
         public float projectileHeight = 0;
 
         /// <summary>
-        /// Write omits only null or empty, so "default" is always written; an empty id is omitted
-        /// and reads back as "default", not as empty.
+        /// Write omits "default", so an omitted key reads back as "default".
         /// </summary>
         [DefaultValue("default")]
         public string feedbackGroup_id = "default";
@@ -654,9 +653,7 @@ namespace com.torvinex.wolf.config
                 _output.Write(106, projectileHeight);
             }
 
-            // Empty is skipped here although the initializer is "default", so clearing this id
-            // does not survive a write and read.
-            if (string.IsNullOrEmpty(feedbackGroup_id) == false)
+            if (feedbackGroup_id != "default")
             {
                 _output.Write(107, feedbackGroup_id);
             }

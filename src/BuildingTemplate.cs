@@ -70,8 +70,7 @@ namespace com.torvinex.wolf.config
     public uint providesBuilder;
 
     /// <summary>
-    /// The fxGroup default is "default", but Write skips only an empty id. "default" is therefore
-    /// always written, and an explicit empty id can't survive a round trip: it reads back as
+    /// The fxGroup default is "default", which Write skips, so an absent tag 20 reads back as
     /// "default".
     /// </summary>
     [DefaultValue("default")]
@@ -410,7 +409,7 @@ namespace com.torvinex.wolf.config
         _output.Write(18, this.requiresBuilder);
       if (this.providesBuilder != 0)
         _output.Write(19, this.providesBuilder);
-      if (!string.IsNullOrEmpty(this.fxGroup_id))
+      if (this.fxGroup_id != "default")
         _output.Write(20, this.fxGroup_id);
       if (this.charges != null)
         _output.Write(21, (ProtoItem[])this.charges);
