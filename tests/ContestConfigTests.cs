@@ -12,9 +12,7 @@ public class ContestConfigTests
 
     static ContestConfigTemplate ReadAndCreate(ProtoItem written)
     {
-        ProtoOutput output = new ProtoOutput();
-        written.Write(output);
-        return ContestConfigTemplate.ReadAndCreate(new ProtoInput(output.ToArray(), config));
+        return ContestConfigTemplate.ReadAndCreate(new ProtoInput(Stored.Bytes(written), config));
     }
 
     [Fact]

@@ -9,11 +9,19 @@ static class Stored
     /// </summary>
     public static T RoundTrip<T>(T item, GameConfig config) where T : RakshaItem, new()
     {
+        T read = new T();
+        new ProtoInput(Bytes(item), config).ReadObject(read);
+        return read;
+    }
+
+    /// <summary>
+    /// What the item writes.
+    /// </summary>
+    public static byte[] Bytes(ProtoItem item)
+    {
         ProtoOutput output = new ProtoOutput();
         item.Write(output);
-        T read = new T();
-        new ProtoInput(output.ToArray(), config).ReadObject(read);
-        return read;
+        return output.ToArray();
     }
 
     /// <summary>
@@ -21,9 +29,7 @@ static class Stored
     /// </summary>
     public static List<int> Keys(ProtoItem item)
     {
-        ProtoOutput output = new ProtoOutput();
-        item.Write(output);
-        ProtoInput input = new ProtoInput(output.ToArray(), null);
+        ProtoInput input = new ProtoInput(Bytes(item), null);
         List<int> keys = new List<int>();
         for (int key = input.ReadFieldHeader(); key != 0; key = input.ReadFieldHeader())
         {
