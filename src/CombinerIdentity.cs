@@ -478,8 +478,8 @@ namespace com.torvinex.wolf.config
 
 	 public override void Write (global::raksha.ProtoOutput _output)
 	 {
-	 	 // id and requiredTroopIdentities_id are always written; other fields are written only
-	 	 // when they differ from their default.
+	 	 // id and requiredTroopIdentities_id are always written, and the object arrays whenever
+	 	 // they are not null; other fields are written only when they differ from their default.
 	 	 _output.Write(1,id);
 	 	if(string.IsNullOrEmpty(faction_id)==false)
 	 	{
