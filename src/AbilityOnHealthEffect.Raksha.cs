@@ -55,10 +55,10 @@ namespace com.torvinex.wolf.config
         public AbilityTemplate[] abilities { get { if(_abilities == null) { _abilities = base.GetDb<GameConfig>().GetAbilitiesList(abilities_id); } return _abilities; } }
 
         [JsonIgnore]
-        public AbilityTemplate abilityFromParent { get { if(_IsPropertyDirty((object)_abilityFromParent, abilityFromParent_id)) { _abilityFromParent = base.GetDb<GameConfig>().GetAbilityById(abilityFromParent_id); } return _abilityFromParent; } }
+        public AbilityTemplate abilityFromParent { get { if(_IsPropertyDirty(_abilityFromParent, abilityFromParent_id)) { _abilityFromParent = base.GetDb<GameConfig>().GetAbilityById(abilityFromParent_id); } return _abilityFromParent; } }
 
         [JsonIgnore]
-        public AbilityTemplate abilityToParent { get { if(_IsPropertyDirty((object)_abilityToParent, abilityToParent_id)) { _abilityToParent = base.GetDb<GameConfig>().GetAbilityById(abilityToParent_id); } return _abilityToParent; } }
+        public AbilityTemplate abilityToParent { get { if(_IsPropertyDirty(_abilityToParent, abilityToParent_id)) { _abilityToParent = base.GetDb<GameConfig>().GetAbilityById(abilityToParent_id); } return _abilityToParent; } }
 
         #endregion
 

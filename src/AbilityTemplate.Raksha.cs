@@ -234,10 +234,10 @@ namespace com.torvinex.wolf.config
         #region Properties
 
         [JsonIgnore]
-        public TroopAnimationTemplate abilityAnimation { get { if(_IsPropertyDirty((object)_abilityAnimation, abilityAnimation_id)) { _abilityAnimation = base.GetDb<GameConfig>().GetTroopAnimationById(abilityAnimation_id); } return _abilityAnimation; } }
+        public TroopAnimationTemplate abilityAnimation { get { if(_IsPropertyDirty(_abilityAnimation, abilityAnimation_id)) { _abilityAnimation = base.GetDb<GameConfig>().GetTroopAnimationById(abilityAnimation_id); } return _abilityAnimation; } }
 
         [JsonIgnore]
-        public UnityAsset castOverlay { get { if(_IsPropertyDirty((object)_castOverlay, castOverlay_id)) { _castOverlay = base.GetDb<GameConfig>().GetUnityAssetById(castOverlay_id); } return _castOverlay; } }
+        public UnityAsset castOverlay { get { if(_IsPropertyDirty(_castOverlay, castOverlay_id)) { _castOverlay = base.GetDb<GameConfig>().GetUnityAssetById(castOverlay_id); } return _castOverlay; } }
 
         /// <summary>
         /// Array properties cache once when null and ignore later changes to their id arrays;
@@ -256,37 +256,37 @@ namespace com.torvinex.wolf.config
         /// With the "default" id this resolves to a group even when the stream never named one.
         /// </summary>
         [JsonIgnore]
-        public FeedbackGroup feedbackGroup { get { if(_IsPropertyDirty((object)_feedbackGroup, feedbackGroup_id)) { _feedbackGroup = base.GetDb<GameConfig>().GetFeedbackGroupById(feedbackGroup_id); } return _feedbackGroup; } }
+        public FeedbackGroup feedbackGroup { get { if(_IsPropertyDirty(_feedbackGroup, feedbackGroup_id)) { _feedbackGroup = base.GetDb<GameConfig>().GetFeedbackGroupById(feedbackGroup_id); } return _feedbackGroup; } }
 
         [JsonIgnore]
-        public AssetPoolConfig castOverlayPool { get { if(_IsPropertyDirty((object)_castOverlayPool, castOverlayPool_id)) { _castOverlayPool = base.GetDb<GameConfig>().GetPoolById(castOverlayPool_id); } return _castOverlayPool; } }
+        public AssetPoolConfig castOverlayPool { get { if(_IsPropertyDirty(_castOverlayPool, castOverlayPool_id)) { _castOverlayPool = base.GetDb<GameConfig>().GetPoolById(castOverlayPool_id); } return _castOverlayPool; } }
 
         [JsonIgnore]
-        public UnityAsset deployTechniqueVFX { get { if(_IsPropertyDirty((object)_deployTechniqueVFX, deployTechniqueVFX_id)) { _deployTechniqueVFX = base.GetDb<GameConfig>().GetUnityAssetById(deployTechniqueVFX_id); } return _deployTechniqueVFX; } }
+        public UnityAsset deployTechniqueVFX { get { if(_IsPropertyDirty(_deployTechniqueVFX, deployTechniqueVFX_id)) { _deployTechniqueVFX = base.GetDb<GameConfig>().GetUnityAssetById(deployTechniqueVFX_id); } return _deployTechniqueVFX; } }
 
         [JsonIgnore]
-        public UnityAsset deployArrowVFX { get { if(_IsPropertyDirty((object)_deployArrowVFX, deployArrowVFX_id)) { _deployArrowVFX = base.GetDb<GameConfig>().GetUnityAssetById(deployArrowVFX_id); } return _deployArrowVFX; } }
+        public UnityAsset deployArrowVFX { get { if(_IsPropertyDirty(_deployArrowVFX, deployArrowVFX_id)) { _deployArrowVFX = base.GetDb<GameConfig>().GetUnityAssetById(deployArrowVFX_id); } return _deployArrowVFX; } }
 
         [JsonIgnore]
-        public UnityAsset spawnTechniqueVFX { get { if(_IsPropertyDirty((object)_spawnTechniqueVFX, spawnTechniqueVFX_id)) { _spawnTechniqueVFX = base.GetDb<GameConfig>().GetUnityAssetById(spawnTechniqueVFX_id); } return _spawnTechniqueVFX; } }
+        public UnityAsset spawnTechniqueVFX { get { if(_IsPropertyDirty(_spawnTechniqueVFX, spawnTechniqueVFX_id)) { _spawnTechniqueVFX = base.GetDb<GameConfig>().GetUnityAssetById(spawnTechniqueVFX_id); } return _spawnTechniqueVFX; } }
 
         [JsonIgnore]
         public EffectTemplate[] spawnedTroopEffects { get { if(_spawnedTroopEffects == null) { _spawnedTroopEffects = base.GetDb<GameConfig>().GetEffectsList(spawnedTroopEffects_id); } return _spawnedTroopEffects; } }
 
         [JsonIgnore]
-        public TroopAnimationTemplate deathAnimation { get { if(_IsPropertyDirty((object)_deathAnimation, deathAnimation_id)) { _deathAnimation = base.GetDb<GameConfig>().GetTroopAnimationById(deathAnimation_id); } return _deathAnimation; } }
+        public TroopAnimationTemplate deathAnimation { get { if(_IsPropertyDirty(_deathAnimation, deathAnimation_id)) { _deathAnimation = base.GetDb<GameConfig>().GetTroopAnimationById(deathAnimation_id); } return _deathAnimation; } }
 
         [JsonIgnore]
-        public BeamTemplate beamTemplate { get { if(_IsPropertyDirty((object)_beamTemplate, beamTemplate_id)) { _beamTemplate = base.GetDb<GameConfig>().GetBeamTemplateById(beamTemplate_id); } return _beamTemplate; } }
+        public BeamTemplate beamTemplate { get { if(_IsPropertyDirty(_beamTemplate, beamTemplate_id)) { _beamTemplate = base.GetDb<GameConfig>().GetBeamTemplateById(beamTemplate_id); } return _beamTemplate; } }
 
         [JsonIgnore]
         public TroopTemplate[] spawnTroops { get { if(_spawnTroops == null) { _spawnTroops = base.GetDb<GameConfig>().GetTroopsList(spawnTroops_id); } return _spawnTroops; } }
 
         [JsonIgnore]
-        public BuildingTemplate spawnBuilding { get { if(_IsPropertyDirty((object)_spawnBuilding, spawnBuilding_id)) { _spawnBuilding = base.GetDb<GameConfig>().GetBuildingById(spawnBuilding_id); } return _spawnBuilding; } }
+        public BuildingTemplate spawnBuilding { get { if(_IsPropertyDirty(_spawnBuilding, spawnBuilding_id)) { _spawnBuilding = base.GetDb<GameConfig>().GetBuildingById(spawnBuilding_id); } return _spawnBuilding; } }
 
         [JsonIgnore]
-        public CombinerLevelTemplate spawnCombiner { get { if(_IsPropertyDirty((object)_spawnCombiner, spawnCombiner_id)) { _spawnCombiner = base.GetDb<GameConfig>().GetCombinerLevelTemplateById(spawnCombiner_id); } return _spawnCombiner; } }
+        public CombinerLevelTemplate spawnCombiner { get { if(_IsPropertyDirty(_spawnCombiner, spawnCombiner_id)) { _spawnCombiner = base.GetDb<GameConfig>().GetCombinerLevelTemplateById(spawnCombiner_id); } return _spawnCombiner; } }
 
         #endregion
 

@@ -52,7 +52,7 @@ namespace com.torvinex.wolf.config
         #region Properties
 
         [JsonIgnore]
-        public UnityAsset absorbEffectPrefab { get { if(_IsPropertyDirty((object)_absorbEffectPrefab, absorbEffectPrefab_id)) { _absorbEffectPrefab = base.GetDb<GameConfig>().GetUnityAssetById(absorbEffectPrefab_id); } return _absorbEffectPrefab; } }
+        public UnityAsset absorbEffectPrefab { get { if(_IsPropertyDirty(_absorbEffectPrefab, absorbEffectPrefab_id)) { _absorbEffectPrefab = base.GetDb<GameConfig>().GetUnityAssetById(absorbEffectPrefab_id); } return _absorbEffectPrefab; } }
 
         [JsonIgnore]
         public AbilityTemplate[] newAbilities { get { if(_newAbilities == null) { _newAbilities = base.GetDb<GameConfig>().GetAbilitiesList(newAbilities_id); } return _newAbilities; } }

@@ -97,7 +97,7 @@ namespace com.torvinex.wolf.config
       // An empty array is still written, and only null is omitted. The (RakshaRoot) constructor
       // leaves extensions at its initializer, not null.
       if (this.extensions != null)
-        _output.Write(100, (ProtoItem[])this.extensions);
+        _output.Write(100, this.extensions);
     }
   }
 }

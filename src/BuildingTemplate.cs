@@ -297,7 +297,7 @@ namespace com.torvinex.wolf.config
         case 21:
           // Elements are built through ReadAndCreate rather than a fixed type, so the factory can
           // return a subclass per element. The same holds for upgradeRewards at tag 25.
-          this.charges = (BuildingCharge[])_input.ReadObjects(typeof(BuildingCharge), new Func<ProtoInput, object>(BuildingCharge.ReadAndCreate));
+          this.charges = (BuildingCharge[])_input.ReadObjects(typeof(BuildingCharge), BuildingCharge.ReadAndCreate);
           break;
         case 22:
           this.type = (BuildingType)_input.ReadUint();
@@ -309,7 +309,7 @@ namespace com.torvinex.wolf.config
           this.xpReward = _input.ReadIntZ();
           break;
         case 25:
-          this.upgradeRewards = (BaseReward[])_input.ReadObjects(typeof(BaseReward), new Func<ProtoInput, object>(BaseReward.ReadAndCreate));
+          this.upgradeRewards = (BaseReward[])_input.ReadObjects(typeof(BaseReward), BaseReward.ReadAndCreate);
           break;
         case 26:
           this.shakeFactor = _input.ReadFloat();
@@ -412,7 +412,7 @@ namespace com.torvinex.wolf.config
       if (this.fxGroup_id != "default")
         _output.Write(20, this.fxGroup_id);
       if (this.charges != null)
-        _output.Write(21, (ProtoItem[])this.charges);
+        _output.Write(21, this.charges);
       if (this.type != global::com.torvinex.wolf.config.BuildingType.UndefinedBuildingType)
         _output.Write(22, (uint)this.type);
       if (!string.IsNullOrEmpty(this.resourcePrefab_id))
@@ -420,7 +420,7 @@ namespace com.torvinex.wolf.config
       if (this.xpReward != 0)
         _output.WriteZ(24, this.xpReward);
       if (this.upgradeRewards != null)
-        _output.Write(25, (ProtoItem[])this.upgradeRewards);
+        _output.Write(25, this.upgradeRewards);
       if (this.shakeFactor != 1f)
         _output.Write(26, this.shakeFactor);
       if (!string.IsNullOrEmpty(this.baseplate_id))
@@ -446,16 +446,16 @@ namespace com.torvinex.wolf.config
       if (!string.IsNullOrEmpty(this.requirement_id))
         _output.Write(45, this.requirement_id);
       if (this.factionPrefab != null)
-        _output.Write(46, (ProtoItem[])this.factionPrefab);
+        _output.Write(46, this.factionPrefab);
       if (this.variants != null)
-        _output.Write(47, (ProtoItem[])this.variants);
+        _output.Write(47, this.variants);
       // Only true is written, since an absent tag 49 already reads as false.
       if (this.walkableOnCanvas)
         _output.Write(49, this.walkableOnCanvas);
       if (this.combinerActivation != null)
         _output.Write(50, this.combinerActivation);
       if (this.extensions != null)
-        _output.Write(100, (ProtoItem[])this.extensions);
+        _output.Write(100, this.extensions);
     }
   }
 }

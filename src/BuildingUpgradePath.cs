@@ -137,7 +137,7 @@ namespace com.torvinex.wolf.config
       if (this.ui3DPortraitVerticalOffset != 0)
         _output.Write(11, this.ui3DPortraitVerticalOffset);
       if (this.extensions != null)
-        _output.Write(100, (ProtoItem[])this.extensions);
+        _output.Write(100, this.extensions);
     }
   }
 }

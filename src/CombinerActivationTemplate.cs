@@ -8,7 +8,7 @@ namespace com.torvinex.wolf.config
    /// </summary>
    public class CombinerActivationTemplate : global::raksha.RakshaItem
    {
-	  [global::System.ComponentModel.DefaultValueAttribute((uint)0u)]
+	  [global::System.ComponentModel.DefaultValueAttribute(0u)]
 	  public global::System.UInt32 durationInSeconds=0u;
 
 	  public global::com.torvinex.wolf.config.Resource[] costs=new global::com.torvinex.wolf.config.Resource[0];

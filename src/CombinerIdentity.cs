@@ -64,7 +64,7 @@ namespace com.torvinex.wolf.config
 	  /// <summary>
 	  /// Speed multiplier; the default of 1 is not written.
 	  /// </summary>
-	  [global::System.ComponentModel.DefaultValueAttribute((float)1f)]
+	  [global::System.ComponentModel.DefaultValueAttribute(1f)]
 	  public global::System.Single speed=1f;
 
 	  [global::System.ComponentModel.DefaultValueAttribute("")]
@@ -93,7 +93,7 @@ namespace com.torvinex.wolf.config
 	  [global::System.ComponentModel.DefaultValueAttribute("")]
 	  public global::System.String rivalCombinerIdentity_id=string.Empty;
 
-	  [global::System.ComponentModel.DefaultValueAttribute((int)0)]
+	  [global::System.ComponentModel.DefaultValueAttribute(0)]
 	  public global::System.Int32 unlockTimeInSeconds=0;
 
 	  public global::com.torvinex.wolf.config.Resource[] unlockCosts=new global::com.torvinex.wolf.config.Resource[0];
@@ -112,10 +112,10 @@ namespace com.torvinex.wolf.config
 	  /// <summary>
 	  /// Defaults of 2 and 1 must match the checks in Write, or the values will not round-trip.
 	  /// </summary>
-	  [global::System.ComponentModel.DefaultValueAttribute((float)2f)]
+	  [global::System.ComponentModel.DefaultValueAttribute(2f)]
 	  public global::System.Single nearClippingPlane=2f;
 
-	  [global::System.ComponentModel.DefaultValueAttribute((float)1f)]
+	  [global::System.ComponentModel.DefaultValueAttribute(1f)]
 	  public global::System.Single nearClippingPlaneAlt=1f;
 
   	  public CombinerIdentity():base()

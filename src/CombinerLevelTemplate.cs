@@ -17,13 +17,13 @@ namespace com.torvinex.wolf.config
 
 	  public global::System.String id=string.Empty;
 
-	  [global::System.ComponentModel.DefaultValueAttribute((int)0)]
+	  [global::System.ComponentModel.DefaultValueAttribute(0)]
 	  public global::System.Int32 offensivePower=0;
 
 	  [global::System.ComponentModel.DefaultValueAttribute("")]
 	  public global::System.String combiner_id=string.Empty;
 
-	  [global::System.ComponentModel.DefaultValueAttribute((int)0)]
+	  [global::System.ComponentModel.DefaultValueAttribute(0)]
 	  public global::System.Int32 stars=0;
 
   	  public CombinerLevelTemplate():base()

@@ -16,7 +16,7 @@ namespace com.torvinex.wolf.config
 
 	  public global::com.torvinex.wolf.config.Resource[] costs=new global::com.torvinex.wolf.config.Resource[0];
 
-	  [global::System.ComponentModel.DefaultValueAttribute((int)0)]
+	  [global::System.ComponentModel.DefaultValueAttribute(0)]
 	  public global::System.Int32 rankUpTimeSeconds=0;
 
   	  public CombinerStarLevelTemplate():base()

@@ -12,7 +12,7 @@ namespace com.torvinex.wolf.config
 	  private UnityAsset _finishedDialog;
 	  private bool _rwself;
 
-	  [global::System.ComponentModel.DefaultValueAttribute((int)0)]
+	  [global::System.ComponentModel.DefaultValueAttribute(0)]
 	  public global::System.Int32 fightsForScoring=0;
 
 	  [global::System.ComponentModel.DefaultValueAttribute("")]
