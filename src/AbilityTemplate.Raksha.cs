@@ -307,13 +307,13 @@ namespace com.torvinex.wolf.config
                 case 3:
                     // One uint per stored entry; each is cast straight to AbilityTargets without
                     // range checks, so an unknown number yields an unnamed enum value.
-                    uint[] targets_a1 = _input.ReadUints();
-                    targets = new AbilityTargets[targets_a1.Length];
+                    uint[] storedTargets = _input.ReadUints();
+                    targets = new AbilityTargets[storedTargets.Length];
                     // The loop order does not matter: each element keeps its own index, so the
                     // stored order is preserved.
                     for (int i = targets.Length - 1; i >= 0; --i)
                     {
-                        targets[i] = (AbilityTargets)targets_a1[i];
+                        targets[i] = (AbilityTargets)storedTargets[i];
                     }
                     break;
                 case 4:
@@ -337,11 +337,11 @@ namespace com.torvinex.wolf.config
                 case 10:
                     // Same cast as targets: stored uints map to AbilityTag values by number with
                     // no validation.
-                    uint[] tags_a9 = _input.ReadUints();
-                    tags = new AbilityTag[tags_a9.Length];
+                    uint[] storedTags = _input.ReadUints();
+                    tags = new AbilityTag[storedTags.Length];
                     for (int i = tags.Length - 1; i >= 0; --i)
                     {
-                        tags[i] = (AbilityTag)tags_a9[i];
+                        tags[i] = (AbilityTag)storedTags[i];
                     }
                     break;
                 case 11:
